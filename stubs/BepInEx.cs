@@ -56,12 +56,16 @@ namespace BepInEx.Configuration
     public class ConfigFile
     {
         private readonly string path;
+        private readonly List<string> lines;
 
-        public ConfigFile(string path) { this.path = path; }
+        public ConfigFile(string path)
+        {
+            this.path = path;
+            lines = File.Exists(path) ? File.ReadAllLines(path).ToList() : new List<string>();
+        }
 
         public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, string description)
         {
-            var lines = File.Exists(path) ? File.ReadAllLines(path).ToList() : new List<string>();
             int i = lines.IndexOf($"[{section}]") + 1;
             if (i == 0)
             {
